@@ -169,6 +169,7 @@ namespace DradeZo.MircoEditor
             this.TosSelectAll.Name = "TosSelectAll";
             this.TosSelectAll.Size = new System.Drawing.Size(152, 22);
             this.TosSelectAll.Text = "全选";
+            this.TosSelectAll.Click += new System.EventHandler(this.TosSelectAll_Click);
             // 
             // PanEditor
             // 

@@ -336,7 +336,7 @@ namespace DradeZo.MircoEditor
                     if (new Regex(@"\W").IsMatch(bchar.ToString(CultureInfo.InvariantCulture))
                         || new Regex(@"\s").IsMatch(bchar.ToString(CultureInfo.InvariantCulture)))
                     {
-                        if (l > n + j + 1)
+                        if (l > n + j)
                         {
                             //取得后一个字
                             var rchar = editor.Text.Substring(n + j, 1);
@@ -844,6 +844,17 @@ namespace DradeZo.MircoEditor
             {
                 MessageBox.Show(exception.Message, DradeZo.MircoEditor.Properties.Resources.Exception);
             }
+        }
+
+
+        /// <summary>
+        /// 全选
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void TosSelectAll_Click(object sender, EventArgs e)
+        {
+            TxtEditor.SelectAll();
         }
 
 
