@@ -301,6 +301,8 @@ namespace DradeZo.MircoEditor
                 TxtEditor.SelectionStart = pos;
                 TxtEditor.SelectionLength = 0;
                 TxtEditor.ScrollToCaret();
+                //刷新行号（Mono 设置 Rtf 时不触发文本改变事件）
+                PanEditor.Refresh();
             }
         }
 
