@@ -243,8 +243,8 @@ namespace DradeZo.MircoEditor
                 if (colorStrat != -1)
                 {
                     var colorEnd = strRtf.IndexOf('}', colorStrat);
-                    strRtf = strRtf.Remove(colorStrat, colorEnd - colorStrat);
-                    strRtf = strRtf.Insert(colorStrat, "colortbl ;\\red255\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
+                    strRtf = strRtf.Remove(colorStrat, colorEnd - colorStrat + 1);
+                    strRtf = strRtf.Insert(colorStrat, "colortbl ;\\red0\\green0\\blue0;\\red255\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
                 }
                 else
                 {
@@ -405,7 +405,7 @@ namespace DradeZo.MircoEditor
                     str = str.Substring(str.LastIndexOf("<", StringComparison.Ordinal), pos - 1 - str.LastIndexOf("<", StringComparison.Ordinal));
                 }
                 var keyChar = TxtEditor.Text.Substring(pos - 1, 1);
-                if (keyChar == ">" & !str.Contains("/") & !str.Contains(">"))
+                if (keyChar == ">" & strIndex >= 0 & !str.Contains("/") & !str.Contains(">"))
                 {
                     var tag = str.Replace("<", "").Replace(">", "");
                     if (tag.IndexOf(" ", StringComparison.Ordinal) > 0)
@@ -484,11 +484,11 @@ namespace DradeZo.MircoEditor
                 {
                     Save();
                 }
-                if (key == Keys.Control && e.KeyCode == Keys.N)
+                else if (key == Keys.Control && e.KeyCode == Keys.N)
                 {
                     OpenFile();
                 }
-                if (key == Keys.Control && e.KeyCode == Keys.K)
+                else if (key == Keys.Control && e.KeyCode == Keys.K)
                 {
                     FormatCode();
                 }

@@ -129,6 +129,11 @@ namespace DradeZo.MircoEditor.Tests
             Editor.SelectionStart = 2;
             Editor.SelectedText = ">";
             Assert.Equal("<p></p>", Editor.Text.TrimEnd());
+
+            Editor.Text = "if (a ";
+            Editor.SelectionStart = Editor.TextLength;
+            Editor.SelectedText = ">";
+            Assert.Equal("if (a >", Editor.Text.TrimEnd());
         }
 
         [Fact]
