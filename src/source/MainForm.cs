@@ -54,7 +54,7 @@ namespace DradeZo.MircoEditor
         /// <summary>
         /// 判断删除或添加单词的开始
         /// </summary>
-        private readonly string[] _wrodStartArr = { "<", " ", "\"", "'", ":", ".", "(", "\n", "=" };
+        private readonly string[] _wordStartArr = { "<", " ", "\"", "'", ":", ".", "(", "\n", "=" };
         /// <summary>
         /// 当前已输入的单词
         /// </summary>
@@ -239,21 +239,21 @@ namespace DradeZo.MircoEditor
             {
                 var strRtf = TxtEditor.Rtf;
                 TxtEditor.Clear();
-                var colorStrat = strRtf.IndexOf("colortbl;", StringComparison.Ordinal);
-                if (colorStrat != -1)
+                var colorStart = strRtf.IndexOf("colortbl;", StringComparison.Ordinal);
+                if (colorStart != -1)
                 {
-                    var colorEnd = strRtf.IndexOf('}', colorStrat);
-                    strRtf = strRtf.Remove(colorStrat, colorEnd - colorStrat + 1);
-                    strRtf = strRtf.Insert(colorStrat, "colortbl ;\\red0\\green0\\blue0;\\red255\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
+                    var colorEnd = strRtf.IndexOf('}', colorStart);
+                    strRtf = strRtf.Remove(colorStart, colorEnd - colorStart + 1);
+                    strRtf = strRtf.Insert(colorStart, "colortbl ;\\red0\\green0\\blue0;\\red255\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
                 }
                 else
                 {
                     //添加颜色表
-                    var rtfStrat = strRtf.IndexOf("\\rtf", StringComparison.Ordinal);
-                    var posStrat = strRtf.IndexOf('{', rtfStrat);
-                    if (posStrat == -1)
-                        posStrat = strRtf.IndexOf('}', rtfStrat) - 1;
-                    strRtf = strRtf.Insert(posStrat, "{\\colortbl ;\\red0\\green0\\blue0;\\red128\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
+                    var rtfStart = strRtf.IndexOf("\\rtf", StringComparison.Ordinal);
+                    var posStart = strRtf.IndexOf('{', rtfStart);
+                    if (posStart == -1)
+                        posStart = strRtf.IndexOf('}', rtfStart) - 1;
+                    strRtf = strRtf.Insert(posStart, "{\\colortbl ;\\red0\\green0\\blue0;\\red128\\green0\\blue0;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}");
                 }
 
 
@@ -594,7 +594,7 @@ namespace DradeZo.MircoEditor
         private void PopTips(KeyEventArgs e)
         {
             var key = (char)e.KeyValue;
-            var wordStr = GetLastWrodInput(key);
+            var wordStr = GetLastWordInput(key);
             popListBox.Items.Clear();
             foreach (var s in _keywordList)
             {
@@ -630,7 +630,7 @@ namespace DradeZo.MircoEditor
         /// </summary>  
         /// <param name="val"></param>  
         /// <returns></returns>  
-        private string GetLastWrodInput(char val)
+        private string GetLastWordInput(char val)
         {
             //找到当前行字符串  
             var lastWord = "";
@@ -641,7 +641,7 @@ namespace DradeZo.MircoEditor
                 {
                     //本次取得字符  
                     var currStr = TxtEditor.Text.Substring(i, 1);
-                    if (checkWordInArr(_wrodStartArr, currStr))
+                    if (checkWordInArr(_wordStartArr, currStr))
                         i = 0;
                     else
                         lastWord += currStr;
