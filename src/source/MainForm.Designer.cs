@@ -42,13 +42,13 @@ namespace DradeZo.MircoEditor
             this.PanEditor = new System.Windows.Forms.Panel();
             this.popListBox = new DradeZo.MircoEditor.Library.PopListBox();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.文件ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.新建ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.打开ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.保存ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.重启ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.退出ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.编辑ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.格式化代码ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.代码高亮ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.编辑关键字ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -177,7 +177,7 @@ namespace DradeZo.MircoEditor
             this.PanEditor.Name = "PanEditor";
             this.PanEditor.Size = new System.Drawing.Size(48, 399);
             this.PanEditor.TabIndex = 3;
-            this.PanEditor.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+            this.PanEditor.Paint += new System.Windows.Forms.PaintEventHandler(this.PanEditor_Paint);
             // 
             // popListBox
             // 
@@ -193,32 +193,32 @@ namespace DradeZo.MircoEditor
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2});
+            this.文件ToolStripMenuItem,
+            this.编辑ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(895, 25);
             this.menuStrip1.TabIndex = 4;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // toolStripMenuItem1
+            // 文件ToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem4,
+            this.文件ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.新建ToolStripMenuItem,
             this.打开ToolStripMenuItem,
             this.保存ToolStripMenuItem,
-            this.toolStripMenuItem3,
+            this.重启ToolStripMenuItem,
             this.退出ToolStripMenuItem});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(58, 21);
-            this.toolStripMenuItem1.Text = "文件(&F)";
+            this.文件ToolStripMenuItem.Name = "文件ToolStripMenuItem";
+            this.文件ToolStripMenuItem.Size = new System.Drawing.Size(58, 21);
+            this.文件ToolStripMenuItem.Text = "文件(&F)";
             // 
-            // toolStripMenuItem4
+            // 新建ToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(118, 22);
-            this.toolStripMenuItem4.Text = "新建(&N)";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.新建ToolStripMenuItem.Name = "新建ToolStripMenuItem";
+            this.新建ToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
+            this.新建ToolStripMenuItem.Text = "新建(&N)";
+            this.新建ToolStripMenuItem.Click += new System.EventHandler(this.新建ToolStripMenuItem_Click);
             // 
             // 打开ToolStripMenuItem
             // 
@@ -234,12 +234,12 @@ namespace DradeZo.MircoEditor
             this.保存ToolStripMenuItem.Text = "保存(&S)";
             this.保存ToolStripMenuItem.Click += new System.EventHandler(this.保存ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem3
+            // 重启ToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(118, 22);
-            this.toolStripMenuItem3.Text = "重启(&R)";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.RestartMenu_Click);
+            this.重启ToolStripMenuItem.Name = "重启ToolStripMenuItem";
+            this.重启ToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
+            this.重启ToolStripMenuItem.Text = "重启(&R)";
+            this.重启ToolStripMenuItem.Click += new System.EventHandler(this.RestartMenu_Click);
             // 
             // 退出ToolStripMenuItem
             // 
@@ -248,16 +248,16 @@ namespace DradeZo.MircoEditor
             this.退出ToolStripMenuItem.Text = "退出(&X)";
             this.退出ToolStripMenuItem.Click += new System.EventHandler(this.退出ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // 编辑ToolStripMenuItem
             // 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.编辑ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.格式化代码ToolStripMenuItem,
             this.代码高亮ToolStripMenuItem,
             this.编辑关键字ToolStripMenuItem,
             this.编辑模板ToolStripMenuItem});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(59, 21);
-            this.toolStripMenuItem2.Text = "编辑(&E)";
+            this.编辑ToolStripMenuItem.Name = "编辑ToolStripMenuItem";
+            this.编辑ToolStripMenuItem.Size = new System.Drawing.Size(59, 21);
+            this.编辑ToolStripMenuItem.Text = "编辑(&E)";
             // 
             // 格式化代码ToolStripMenuItem
             // 
@@ -331,13 +331,13 @@ namespace DradeZo.MircoEditor
         private System.Windows.Forms.ToolStripMenuItem TosSelectAll;
         private System.Windows.Forms.ToolStripMenuItem 高亮ToolStripMenuItem;
         private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem 文件ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 新建ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 打开ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem 重启ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 退出ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem 编辑ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 格式化代码ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 代码高亮ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 编辑关键字ToolStripMenuItem;

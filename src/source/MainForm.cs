@@ -309,7 +309,7 @@ namespace DradeZo.MircoEditor
         /// <summary>
         /// 查找关键词并高亮
         /// </summary>
-        public void Getbunch(string keyWord, RichTextBox editor, Color color)
+        public void HighlightKeyword(string keyWord, RichTextBox editor, Color color)
         {
             //没选择字体的语句
             var font = new Font(_fontFamily, _fontSize);
@@ -684,7 +684,7 @@ namespace DradeZo.MircoEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void panel1_Paint(object sender, PaintEventArgs e)
+        private void PanEditor_Paint(object sender, PaintEventArgs e)
         {
             ShowLineNo();
         }
@@ -1071,7 +1071,7 @@ namespace DradeZo.MircoEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void 新建ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _currentFilePath = "";
             TxtEditor.Text = "";

@@ -61,7 +61,7 @@ namespace DradeZo.MircoEditor.Tests
             Assert.Equal(FontFamily.Families.Length, Combo("TspCmbFonts").Items.Count);
             Assert.Equal(new[] { "8pt", "10pt", "12pt", "14pt", "18pt", "24pt", "36pt", "48pt" }, Combo("TspCmbFontSize").Items.Cast<string>());
             Assert.Equal(new[] { "调用模板", "CSharpClass", "HtmlPage" }, Combo("TspTemplate").Items.Cast<string>().OrderBy(s => s == "调用模板" ? "" : s));
-            Assert.True(((ToolStripMenuItem)MenuItem("toolStripMenuItem2", "代码高亮ToolStripMenuItem")).Checked);
+            Assert.True(((ToolStripMenuItem)MenuItem("编辑ToolStripMenuItem", "代码高亮ToolStripMenuItem")).Checked);
         }
 
         [Fact]
@@ -148,7 +148,7 @@ namespace DradeZo.MircoEditor.Tests
         public void New_clears_the_editor()
         {
             Editor.Text = "abc";
-            MenuItem("toolStripMenuItem1", "toolStripMenuItem4").PerformClick();
+            MenuItem("文件ToolStripMenuItem", "新建ToolStripMenuItem").PerformClick();
             Assert.Equal("", Editor.Text);
         }
 
@@ -156,12 +156,12 @@ namespace DradeZo.MircoEditor.Tests
         public void Format_lays_out_html_and_leaves_other_types()
         {
             Editor.Text = "int  x;";
-            MenuItem("toolStripMenuItem2", "格式化代码ToolStripMenuItem").PerformClick();
+            MenuItem("编辑ToolStripMenuItem", "格式化代码ToolStripMenuItem").PerformClick();
             Assert.Equal("int  x;", Editor.Text.TrimEnd());
 
             Combo("TspCmbDocumentType").SelectedItem = "Html";
             Editor.Text = "<html><body><div>hi</div></body></html>";
-            MenuItem("toolStripMenuItem2", "格式化代码ToolStripMenuItem").PerformClick();
+            MenuItem("编辑ToolStripMenuItem", "格式化代码ToolStripMenuItem").PerformClick();
             Assert.Equal(new[] { "<html>", "\t<body>", "\t\t<div>", "\t\t\thi", "\t\t</div>", "\t</body>", "</html>" },
                 Editor.Text.TrimEnd().Split('\n').Select(l => l.TrimEnd('\r')));
         }
@@ -176,11 +176,11 @@ namespace DradeZo.MircoEditor.Tests
         }
 
         [Fact]
-        public void Getbunch_colours_whole_words_only()
+        public void HighlightKeyword_colours_whole_words_only()
         {
             using (var box = new RichTextBox { Text = "a int print int;" })
             {
-                _form.Getbunch("int", box, Color.Red);
+                _form.HighlightKeyword("int", box, Color.Red);
                 box.Select(2, 3);
                 Assert.Equal(Color.Red.ToArgb(), box.SelectionColor.ToArgb());
                 box.Select(8, 3);
