@@ -342,8 +342,8 @@ namespace DradeZo.MircoEditor
                         {
                             //取得后一个字
                             var rchar = editor.Text.Substring(n + j, 1);
-                            if (new Regex(@"\W").IsMatch(rchar.ToString(CultureInfo.InvariantCulture))
-                                || new Regex(@"\s").IsMatch(rchar.ToString(CultureInfo.InvariantCulture)))
+                            if (new Regex(@"\W").IsMatch(rchar)
+                                || new Regex(@"\s").IsMatch(rchar))
                             {
                                 editor.Select(n, keyWord.Length);
                                 editor.SelectionFont = font;
@@ -439,10 +439,9 @@ namespace DradeZo.MircoEditor
         /// <param name="appendstring">插入字符串</param>
         private void InsertString(int pos,string appendstring)
         {
-            var str1 = TxtEditor.Text.Substring(0, pos);
-            var str2 = appendstring;
-            var str3 = TxtEditor.Text.Substring(pos, TxtEditor.Text.Length - pos);
-            TxtEditor.Text = str1 + str2 + str3;
+            var before = TxtEditor.Text.Substring(0, pos);
+            var after = TxtEditor.Text.Substring(pos, TxtEditor.Text.Length - pos);
+            TxtEditor.Text = before + appendstring + after;
             TxtEditor.SelectionStart = pos;
             TxtEditor.ScrollToCaret();
             Highlight(pos);
@@ -555,11 +554,10 @@ namespace DradeZo.MircoEditor
                                     if (_isMatched)
                                     {
                                         //替换输入
-                                        var rtfIndex = current;
                                         var start = current - _typed.Length;
                                         var pre = TxtEditor.Text.Substring(0, start);
                                         var next = popListBox.SelectedItem.ToString();
-                                        var aft = TxtEditor.Text.Substring(rtfIndex, TxtEditor.Text.Length - rtfIndex);
+                                        var aft = TxtEditor.Text.Substring(current, TxtEditor.Text.Length - current);
                                         TxtEditor.Text = pre + next + aft;
                                         TxtEditor.SelectionStart = pre.Length + next.Length;
                                         TxtEditor.ScrollToCaret();
