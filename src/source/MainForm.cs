@@ -530,11 +530,11 @@ namespace DradeZo.MircoEditor
                             e.Handled = true;
                         }
                     }
-                    else if (e.KeyValue >= 48 && e.KeyValue < 58 || e.KeyValue >= 65 && e.KeyValue <= 90 || e.KeyValue >= 97 && e.KeyValue <= 122)
+                    else if (e.KeyValue >= (int)Keys.D0 && e.KeyValue <= (int)Keys.D9 || e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z || e.KeyValue >= 'a' && e.KeyValue <= 'z')
                     {
                         PopTips(e);
                     }
-                    else if (e.KeyValue == 229)
+                    else if (e.KeyValue == (int)Keys.ProcessKey)
                     {
                         //搜狗输入法
                         e.Handled = false;
