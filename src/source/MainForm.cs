@@ -141,9 +141,9 @@ namespace DradeZo.MircoEditor
 
 
             //关键词订阅
-            popListBox.SelectedIndexChanged += listBoxAutoComplete_SelectedIndexChanged;
-            popListBox.DoubleClick += listBoxAutoComplete_DoubleClick;
-            popListBox.KeyDown += listBoxAutoComplete_KeyDown;
+            popListBox.SelectedIndexChanged += popListBox_SelectedIndexChanged;
+            popListBox.DoubleClick += popListBox_DoubleClick;
+            popListBox.KeyDown += popListBox_KeyDown;
             popListBox.Hide();
 
             
@@ -1034,7 +1034,7 @@ namespace DradeZo.MircoEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void listBoxAutoComplete_SelectedIndexChanged(object sender, EventArgs e)
+        private void popListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             TxtEditor.Focus();
         }
@@ -1044,7 +1044,7 @@ namespace DradeZo.MircoEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void listBoxAutoComplete_KeyDown(object sender, KeyEventArgs e)
+        private void popListBox_KeyDown(object sender, KeyEventArgs e)
         {
             TxtEditor.Focus();
         }
@@ -1054,7 +1054,7 @@ namespace DradeZo.MircoEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void listBoxAutoComplete_DoubleClick(object sender, EventArgs e)
+        private void popListBox_DoubleClick(object sender, EventArgs e)
         {
             if (popListBox.SelectedItems.Count == 1)
             {
